@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using SeasonSwitcher;
+using static MelleNia.SeasonSwitcher;
 
 namespace MelleNia
 {

@@ -1178,16 +1178,14 @@ namespace MelleNia
                             // milliseconds. For example, a stored 7 becomes 7000 ms. The accepted
                             // range is 0 to 20000 ms, which is 0 to 20 seconds, and 0 turns the
                             // pause off. A stored 25 gives 25000, which fails the check below. The
-                            // finally block then puts the value back to 6000, while the other
-                            // settings read so far stay as they are.
+                            // error is raised once the whole file has been read; the finally block
+                            // then puts the value back to 6000, while the other settings stay as
+                            // they are.
                             _SwitchingDelayMilliSecs = (Convert.ToInt32(xmlRdr.ReadElementContentAsString()) * 1000);
                             settingsCount++;
                             if (_SwitchingDelayMilliSecs < 0 || _SwitchingDelayMilliSecs > 20000)
                             {
                                 switchingDelaySettingDetected = true;
-                                throw new System.ApplicationException("Unable to apply current season settings. The switching delay value is invalid. " +
-                                    "It should be set to a value between 0 and 20 seconds (a value of 0 disables the delay).\nThe default value of 6 seconds will " +
-                                    "be applied and saved when the " + Application.ProductName + " is closed.");
                             }
                         }
                         else if (xmlRdr.Name.Equals("SuppressConsolidatedSceneryWarning", StringComparison.InvariantCultureIgnoreCase))
@@ -1203,6 +1201,9 @@ namespace MelleNia
                 // proves that six were seen, not that each name appeared.
                 if (settingsCount < totalSettings) throw new System.ApplicationException("Unable to apply current season settings. One or more settings are missing.\nThe season will be set to the default of 'No Season' which" +
                     " you can change after confirming this message.\nA new settings file will be created when the " + Application.ProductName + " is closed.");
+                if (switchingDelaySettingDetected) throw new System.ApplicationException("Unable to apply current season settings. The switching delay value is invalid. " +
+                    "It should be set to a value between 0 and 20 seconds (a value of 0 disables the delay).\nThe default value of 6 seconds will " +
+                    "be applied and saved when the " + Application.ProductName + " is closed.");
                 if (_CurrentSeasonSetByDate) AddLogFileEntry(_LogFile, "Current settings for switching by date " + _CurrentSeasonFlightDate.ToShortDateString() + " have been restored");
                 else AddLogFileEntry(_LogFile, "Current settings for switching by season '" + SeasonName(_CurrentSeason, false) + "' have been restored");
                 AddLogFileEntry(_LogFile, "Scan path for scenery (application start-up folder): " + _RootVELVETIASceneryScanFolder);
