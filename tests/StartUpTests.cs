@@ -182,21 +182,33 @@ namespace MelleNia.Tests
             melleNia.WaitForExit();
         }
 
-        private static bool WindowShows(string windowName)
+        private static string[] TopLevelWindows(string windowName)
         {
-            return SceneryTree.Run("xdotool", "search --onlyvisible --name \"" + windowName + "\"").Length > 0;
+            return SceneryTree.Run("xdotool", "search --onlyvisible --maxdepth 1 --name \"" + windowName + "\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
+        private static bool WindowShows(string windowName)
+        {
+            return TopLevelWindows(windowName).Length > 0;
+        }
+
+        /// <summary>
+        /// Presses Return on the first window whose name matches until that window has closed:
+        /// a key that comes before the window is ready for it is lost.
+        /// </summary>
         private static bool PressReturn(string windowName)
         {
+            string window = null;
             return SceneryTree.WaitUntil(() =>
             {
-                string[] windows = SceneryTree.Run("xdotool", "search --onlyvisible --name \"" + windowName + "\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string window in windows)
+                string[] windows = TopLevelWindows(windowName);
+                window = window ?? windows.FirstOrDefault();
+                if (window != null && windows.Contains(window))
                 {
                     SceneryTree.Run("xdotool", "key --window " + window + " Return");
+                    return false;
                 }
-                return windows.Length > 0;
+                return window != null;
             });
         }
     }
