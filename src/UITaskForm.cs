@@ -278,13 +278,14 @@ namespace MelleNia
             }
             catch (SeasonSwitcherException ex)
             {
-                // Any start-up exception leaves every button disabled, shows the error, and then
-                // saves settings and closes the log.
+                // Any start-up exception leaves every button disabled, shows the error, saves
+                // settings, closes the log and then closes the form, so the program ends.
                 DisableAllTaskButtons();
 
                 DisplayAndLogException(ex);
 
                 PrepareForShutDown();
+                Close();
             }
             catch (UITaskFormException ex)
             {
@@ -293,6 +294,7 @@ namespace MelleNia
                 DisplayAndLogException(ex);
 
                 PrepareForShutDown();
+                Close();
             }
             catch (Exception ex)
             {
@@ -301,6 +303,7 @@ namespace MelleNia
                 DisplayAndLogException(ex);
 
                 PrepareForShutDown();
+                Close();
             }
             finally
             {

@@ -127,6 +127,37 @@ namespace MelleNia.Tests
             }
         }
 
+        [Fact]
+        public void StartUpErrorIsShownAndLoggedOnceAndTheProgramEnds()
+        {
+            using (SceneryTree tree = new SceneryTree())
+            {
+                tree.Seasonal("area/scenery", "noseason");
+                tree.Map("area/scenery", "area_seasonmap.xml", "summer");
+                // Convert.ToInt32 rejects this delay with an OverflowException, an unexpected error.
+                WriteSettings(tree, false, DateTime.Today, "Summer", "99999999999", false);
+
+                using (Process melleNia = Start(tree))
+                {
+                    try
+                    {
+                        Assert.True(PressReturn(" - An Unexpected Error Occurred$"));
+                        Assert.True(melleNia.WaitForExit(30000));
+                        Assert.Equal(0, melleNia.ExitCode);
+                    }
+                    finally
+                    {
+                        Stop(melleNia);
+                    }
+                }
+
+                string[] log = File.ReadAllLines(Path.Combine(tree.Root, ProductName + " Log.txt"));
+                Assert.Contains(log, line => line.Contains(": Error: "));
+                Assert.Single(log, line => line.EndsWith(": " + ProductName + " is shutting down"));
+                Assert.EndsWith(": " + ProductName + " is shutting down", log.Last());
+            }
+        }
+
         /// <summary>
         /// Writes curseasonset.xml with one element a line, as the program saves it.
         /// </summary>
