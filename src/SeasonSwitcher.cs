@@ -1396,14 +1396,13 @@ namespace MelleNia
        {
            eBGLSwitchedStates BGLSwitchedState = eBGLSwitchedStates.Undefined;
            // The state is read from the three characters after the last dot, so "x.bgl" is Active,
-           // "x.off" is Inactive and anything else is Undefined. An extension shorter than three
-           // characters makes Substring throw ArgumentOutOfRangeException, which no caller here
-           // catches; the "???" templates only ever supply three-character extensions.
-           if (BGLFilepath.Substring(BGLFilepath.LastIndexOf(".") + 1, 3).Equals("bgl", StringComparison.InvariantCultureIgnoreCase))
+           // "x.off" is Inactive and anything else is Undefined. The "???" templates also return
+           // extensions shorter than three characters, such as "x.bg"; these are Undefined too.
+           if (BGLFilepath.Substring(BGLFilepath.LastIndexOf(".") + 1).StartsWith("bgl", StringComparison.InvariantCultureIgnoreCase))
            {
                BGLSwitchedState = eBGLSwitchedStates.Active;
            }
-           else if (BGLFilepath.Substring(BGLFilepath.LastIndexOf(".") + 1, 3).Equals("off", StringComparison.InvariantCultureIgnoreCase))
+           else if (BGLFilepath.Substring(BGLFilepath.LastIndexOf(".") + 1).StartsWith("off", StringComparison.InvariantCultureIgnoreCase))
            {
                BGLSwitchedState = eBGLSwitchedStates.Inactive;
            }

@@ -15,7 +15,9 @@ namespace MelleNia.Tests
         {
             using (SceneryTree tree = new SceneryTree())
             {
-                tree.Seasonal("north/scenery/inner/scenery", "noseason");
+                string inner = tree.Seasonal("north/scenery/inner/scenery", "noseason");
+                // The season's "???" template also returns this name; it is neither state and stays.
+                File.WriteAllText(Path.Combine(inner, "area_velvetia_winter.bg"), "winter");
                 tree.Seasonal("south/Scenery", "summer");
                 tree.Seasonal("south/textures", "summer");
                 SeasonSwitcher switcher = new SeasonSwitcher(tree.Root, new StringWriter());
@@ -24,6 +26,7 @@ namespace MelleNia.Tests
 
                 Assert.Equal("winter", tree.Active("north/scenery/inner/scenery"));
                 Assert.Equal(5, tree.InactiveCount("north/scenery/inner/scenery"));
+                Assert.True(File.Exists(Path.Combine(inner, "area_velvetia_winter.bg")));
                 Assert.Equal("winter", tree.Active("south/Scenery"));
                 Assert.Equal(5, tree.InactiveCount("south/Scenery"));
                 Assert.Equal("summer", tree.Active("south/textures"));
