@@ -67,6 +67,7 @@ namespace MelleNia
 
         private bool _CurrentSeasonSetByDate;
         private bool _SuppressConsolidatedSceneryWarning;
+        private bool _MouseClickHandled;
 
         private TextWriter _LogFile;
 
@@ -349,18 +350,24 @@ namespace MelleNia
         }
 
         /// <summary>
-        /// Both MouseClick and LinkClicked send the same button to HandleButtonItemSelected.
+        /// Both MouseClick and LinkClicked send the same button to HandleButtonItemSelected. A
+        /// click on the link text raises MouseClick and then, in the same mouse-up, LinkClicked,
+        /// which _MouseClickHandled makes skip that click. The flag is cleared once the mouse-up
+        /// has been handled, so Enter on a focused button, which raises LinkClicked alone, still
+        /// switches.
         /// </summary>
         private void BtnItem_MouseClick(object sender, MouseEventArgs e)
         {
             System.Windows.Forms.LinkLabel linkLabel = (System.Windows.Forms.LinkLabel)sender;
             HandleButtonItemSelected(GetButton(linkLabel.Name));
+            _MouseClickHandled = true;
+            if (IsHandleCreated) BeginInvoke(new MethodInvoker(() => _MouseClickHandled = false));
         }
 
         private void BtnItem_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Windows.Forms.LinkLabel linkLabel = (System.Windows.Forms.LinkLabel)sender;
-            HandleButtonItemSelected(GetButton(linkLabel.Name));
+            if (!_MouseClickHandled) HandleButtonItemSelected(GetButton(linkLabel.Name));
         }
 
         private void chkSuppressConsolidatedSceneryWarning_CheckedChanged(object sender, EventArgs e)
