@@ -1085,13 +1085,12 @@ namespace MelleNia
                     finally
                     {
                         sr.Close();
-                        // The new XML is saved before the old text file is deleted. If saving
-                        // failed after the delete, both files would be lost. updateNewApp is only
-                        // true when the read fully succeeded, so an old file that could not be
-                        // read is left in place.
-                        if (updateNewApp)
+                        // The old text file is deleted only once the new XML has been saved, so
+                        // a failed save keeps the old settings for the next start. updateNewApp is
+                        // only true when the read fully succeeded, so an old file that could not
+                        // be read is left in place.
+                        if (updateNewApp && SaveApplicationSettings())
                         {
-                            SaveApplicationSettings();
                             File.Delete(Application.StartupPath + "\\curseasonset.txt");
 
                             // Also delete the original season switcher program files...
@@ -1291,7 +1290,7 @@ namespace MelleNia
 
         }
 
-        private void SaveApplicationSettings()
+        private bool SaveApplicationSettings()
         {
             XmlDocument xmlDoc = new XmlDocument();
 
@@ -1328,11 +1327,14 @@ namespace MelleNia
                     AddLogFileEntry(_LogFile, "Current settings for switching by date " + _CurrentSeasonFlightDate.ToShortDateString() + " have been saved");
                 else
                     AddLogFileEntry(_LogFile, "Current settings for switching by season '" + SeasonName(_CurrentSeason, false) + "' have been saved");
+                return true;
             }
             catch (Exception ex)
             {
-                // A failed save is shown and logged but not rethrown, so shutdown continues.
+                // A failed save is shown and logged but not rethrown, so shutdown continues; false
+                // tells the caller that the save failed.
                 DisplayAndLogException(ex);
+                return false;
             }
 
         }
