@@ -23,12 +23,13 @@ namespace MelleNia
 
         /// <summary>
         /// All enables date and fixed-season switching. FixedSeasonOnly enables only Winter,
-        /// Spring, Summer, Fall and No Season.
+        /// Spring, Summer, Fall and No Season. None, set by DisableAllTaskButtons, enables none.
         /// </summary>
         private enum eScenerySwitchOptions
         {
             All,
-            FixedSeasonOnly
+            FixedSeasonOnly,
+            None
         }
         #endregion
 
@@ -810,6 +811,7 @@ namespace MelleNia
         private void DisableAllTaskButtons()
         {
             SuspendLayout();
+            _TaskButtonsEnabled = eScenerySwitchOptions.None;
 
             lnklblSetByDate.Image = global::MelleNia.Properties.Resources.SeasonByDateDisabled;
             lnklblSetByDate.ActiveLinkColor = ItemDisabledColour;
