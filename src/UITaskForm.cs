@@ -207,13 +207,10 @@ namespace MelleNia
                         else if (_SeasonSwitcher.SceneryProcessingErrors.MissingSeasonMapsDetected)
                         {
                             // Missing seasonal maps were detected...
-                            if (!_SuppressConsolidatedSceneryWarning)
-                            {
-                                SplashScreen.Refresh();
-                                _SwitchingInfoDialog = new UISwitchingInfoDialog(_SwitchingStatus, _SeasonSwitcher.SceneryProcessingErrors, _SeasonSwitcher.ActiveSimulator);
-                                _SwitchingInfoDialog.ShowDialog();
-                                SplashScreen.Refresh();
-                            }
+                            SplashScreen.Refresh();
+                            _SwitchingInfoDialog = new UISwitchingInfoDialog(_SwitchingStatus, _SeasonSwitcher.SceneryProcessingErrors, _SeasonSwitcher.ActiveSimulator);
+                            _SwitchingInfoDialog.ShowDialog();
+                            SplashScreen.Refresh();
 
                             // And full enable of all settings...
                             EnableTaskButtons(eScenerySwitchOptions.All);
