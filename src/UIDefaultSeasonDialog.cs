@@ -283,30 +283,30 @@ namespace MelleNia
         /// </summary>
         private eButtonSelectionItems GetButton(string buttonName)
         {
-            eButtonSelectionItems ButtonAddedMenuItemSelected = eButtonSelectionItems.BtnSetNoSeason;
+            eButtonSelectionItems selectedItem = eButtonSelectionItems.BtnSetNoSeason;
             switch (buttonName)
             {
                 case "lnklblSetToWinter":
-                    ButtonAddedMenuItemSelected = eButtonSelectionItems.BtnSetWinter;
+                    selectedItem = eButtonSelectionItems.BtnSetWinter;
                     break;
 
                 case "lnklblSetToSpring":
-                    ButtonAddedMenuItemSelected = eButtonSelectionItems.BtnSetSpring;
+                    selectedItem = eButtonSelectionItems.BtnSetSpring;
                     break;
 
                 case "lnklblSetToSummer":
-                    ButtonAddedMenuItemSelected = eButtonSelectionItems.BtnSetSummer;
+                    selectedItem = eButtonSelectionItems.BtnSetSummer;
                     break;
 
                 case "lnklblSetToFall":
-                    ButtonAddedMenuItemSelected = eButtonSelectionItems.BtnSetFall;
+                    selectedItem = eButtonSelectionItems.BtnSetFall;
                     break;
 
                 case "lnklblSetToNoSeason":
-                    ButtonAddedMenuItemSelected = eButtonSelectionItems.BtnSetNoSeason;
+                    selectedItem = eButtonSelectionItems.BtnSetNoSeason;
                     break;
             }
-            return ButtonAddedMenuItemSelected;
+            return selectedItem;
         }
         #endregion
     }
