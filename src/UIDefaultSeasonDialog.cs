@@ -165,12 +165,12 @@ namespace MelleNia
                 case eButtonSelectionItems.BtnSetWinter :
                     if (selected)
                     {
-                        lnklblSetToWinter.Image = (Image)Properties.Resources.WinterSelected;
+                        lnklblSetToWinter.Image = Properties.Resources.WinterSelected;
                         lnklblSetToWinter.BackColor = ItemActiveColour;
                     }
                     else
                     {
-                        lnklblSetToWinter.Image = (Image)Properties.Resources.WinterEnabled;
+                        lnklblSetToWinter.Image = Properties.Resources.WinterEnabled;
                         lnklblSetToWinter.BackColor = ItemInactiveColour;
                     }
                     break;
@@ -178,13 +178,13 @@ namespace MelleNia
                         
                         if (selected)
                         {
-                            lnklblSetToSpring.Image = (Image)Properties.Resources.SpringSelected;
+                            lnklblSetToSpring.Image = Properties.Resources.SpringSelected;
                             lnklblSetToSpring.BackColor = ItemActiveColour;
                                 
                         }
                         else
                         {
-                            lnklblSetToSpring.Image =(Image)Properties.Resources.SpringEnabled;
+                            lnklblSetToSpring.Image = Properties.Resources.SpringEnabled;
                             lnklblSetToSpring.BackColor = ItemInactiveColour;
                         }
                         break;
@@ -192,13 +192,13 @@ namespace MelleNia
                         
                         if (selected)
                         {
-                            lnklblSetToSummer.Image = (Image)Properties.Resources.SummerSelected;
+                            lnklblSetToSummer.Image = Properties.Resources.SummerSelected;
                             lnklblSetToSummer.BackColor = ItemActiveColour;
                                 
                         }
                         else
                         {
-                            lnklblSetToSummer.Image = (Image)Properties.Resources.SummerEnabled;
+                            lnklblSetToSummer.Image = Properties.Resources.SummerEnabled;
                             lnklblSetToSummer.BackColor = ItemInactiveColour;
                         }
                         break;
@@ -206,13 +206,13 @@ namespace MelleNia
                         
                         if (selected)
                         {
-                            lnklblSetToFall.Image = (Image)Properties.Resources.FallSelected;
+                            lnklblSetToFall.Image = Properties.Resources.FallSelected;
                             lnklblSetToFall.BackColor = ItemActiveColour;
                                 
                         }
                         else
                         {
-                            lnklblSetToFall.Image = (Image)Properties.Resources.FallEnabled;
+                            lnklblSetToFall.Image = Properties.Resources.FallEnabled;
                             lnklblSetToFall.BackColor = ItemInactiveColour;
                         }
                         break;
@@ -221,13 +221,13 @@ namespace MelleNia
 
                         if (selected)
                         {
-                            lnklblSetToNoSeason.Image = (Image)Properties.Resources.NoSeasonSelected;
+                            lnklblSetToNoSeason.Image = Properties.Resources.NoSeasonSelected;
                             lnklblSetToNoSeason.BackColor = ItemActiveColour;
 
                         }
                         else
                         {
-                            lnklblSetToNoSeason.Image = (Image)Properties.Resources.NoSeasonEnabled;
+                            lnklblSetToNoSeason.Image = Properties.Resources.NoSeasonEnabled;
                             lnklblSetToNoSeason.BackColor = ItemInactiveColour;
                         }
                         break;
