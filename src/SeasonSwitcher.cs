@@ -1366,30 +1366,30 @@ namespace MelleNia
        /// </summary>
        private string GetBGLFilenameTemplate(eSeasons season)
        {
-           string dsnTemplate = string.Empty;
+           string filenameTemplate = string.Empty;
            switch (season)
             {
                 case eSeasons.Winter:
-                    dsnTemplate = "*velvetia_winter.???";
+                    filenameTemplate = "*velvetia_winter.???";
                     break;
                 case eSeasons.HardWinter:
-                    dsnTemplate = "*velvetia_hardwinter.???";
+                    filenameTemplate = "*velvetia_hardwinter.???";
                     break;
                 case eSeasons.Spring:
-                    dsnTemplate = "*velvetia_spring.???";
+                    filenameTemplate = "*velvetia_spring.???";
                     break;
                 case eSeasons.Summer:
-                    dsnTemplate = "*velvetia_summer.???";
+                    filenameTemplate = "*velvetia_summer.???";
                     break;
                 case eSeasons.Fall:
-                    dsnTemplate = "*velvetia_fall.???";
+                    filenameTemplate = "*velvetia_fall.???";
                     break;
                 case eSeasons.NoSeason:
-                    dsnTemplate = "*velvetia_noseason.???";
+                    filenameTemplate = "*velvetia_noseason.???";
                     break;
             }
 
-            return dsnTemplate;
+            return filenameTemplate;
        }
 
        private eBGLSwitchedStates BGLSwitchedState(string BGLFilepath)
