@@ -245,7 +245,7 @@ namespace MelleNia
                 {
                     // VerifyNoDuplicates never renames or deletes; it only logs and sets
                     // DuplicateSeasonBGLsDetected.
-                    this.SwitchToFixedSeason(season, eSwitchingActions.VerifyNoDuplicates); ;
+                    this.SwitchToFixedSeason(season, eSwitchingActions.VerifyNoDuplicates);
                 }
             }
 
@@ -325,7 +325,7 @@ namespace MelleNia
             {
                 foreach (eSeasons season in seasonsArray)
                 {
-                    this.SwitchToFixedSeason(season, eSwitchingActions.VerifyNoDuplicates); ;
+                    this.SwitchToFixedSeason(season, eSwitchingActions.VerifyNoDuplicates);
                 }
             }
 
