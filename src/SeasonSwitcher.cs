@@ -473,8 +473,7 @@ namespace MelleNia
 
            if (seasonalSceneryFound)
            {
-               string[] seasonMapFiles = null;
-               seasonMapFiles = Directory.GetFiles(sceneryFolder, "*seasonmap.xml");
+               string[] seasonMapFiles = Directory.GetFiles(sceneryFolder, "*seasonmap.xml");
                // The folder is switched only when it holds exactly one season map. With two or
                // more maps (consolidated scenery) the folder is left unchanged here, and
                // StartUpValidation flags that case beforehand.
@@ -624,14 +623,13 @@ namespace MelleNia
 
             try
             {
-                string[] seasonalScenariesHereFlat = null;
                 string currentFile = string.Empty;
 
                 // The templates end in ".???", so this single query returns both the .bgl and .off
                 // states of a season. On Windows, "?" also matches when fewer characters are
                 // present, so a template can return names with extensions shorter than three
                 // characters.
-                seasonalScenariesHereFlat = Directory.GetFiles(sceneryFolder, GetBGLFilenameTemplate(targetSeason));
+                string[] seasonalScenariesHereFlat = Directory.GetFiles(sceneryFolder, GetBGLFilenameTemplate(targetSeason));
                 if (seasonalScenariesHereFlat.Length > 0)
                 {
                     seasonalSceneryFound = true;
@@ -1052,8 +1050,7 @@ namespace MelleNia
                if (seasonalSceneryFound)
                {
                    // Check that we have the expected season map.
-                   string[] seasonMapFiles = null;
-                   seasonMapFiles = Directory.GetFiles(sceneryFolder, "*seasonmap.xml");
+                   string[] seasonMapFiles = Directory.GetFiles(sceneryFolder, "*seasonmap.xml");
                    // More than one season map in a seasonal folder is what marks scenery as
                    // consolidated; exactly one map is the normal case.
                    if (seasonMapFiles.GetLength(0) > 1)
