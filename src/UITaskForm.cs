@@ -1112,7 +1112,7 @@ namespace MelleNia
         private void LoadApplicationSettings()
         {
             bool loadExceptionDetected = false;
-            bool switchingDelaySettingDetected = false;
+            bool invalidSwitchingDelayDetected = false;
             // Six is the number of elements SaveApplicationSettings writes.
             int settingsCount = 0; // We expect 6 settings, if less than 6 then this is not a complete settings file
             const short totalSettings = 6;
@@ -1193,7 +1193,7 @@ namespace MelleNia
                             settingsCount++;
                             if (_SwitchingDelayMilliSecs < 0 || _SwitchingDelayMilliSecs > 20000)
                             {
-                                switchingDelaySettingDetected = true;
+                                invalidSwitchingDelayDetected = true;
                             }
                         }
                         else if (xmlRdr.Name.Equals("SuppressConsolidatedSceneryWarning", StringComparison.InvariantCultureIgnoreCase))
@@ -1209,7 +1209,7 @@ namespace MelleNia
                 // proves that six were seen, not that each name appeared.
                 if (settingsCount < totalSettings) throw new System.ApplicationException("Unable to apply current season settings. One or more settings are missing.\nThe season will be set to the default of 'No Season' which" +
                     " you can change after confirming this message.\nA new settings file will be created when the " + Application.ProductName + " is closed.");
-                if (switchingDelaySettingDetected) throw new System.ApplicationException("Unable to apply current season settings. The switching delay value is invalid. " +
+                if (invalidSwitchingDelayDetected) throw new System.ApplicationException("Unable to apply current season settings. The switching delay value is invalid. " +
                     "It should be set to a value between 0 and 20 seconds (a value of 0 disables the delay).\nThe default value of 6 seconds will " +
                     "be applied and saved when the " + Application.ProductName + " is closed.");
                 if (_CurrentSeasonSetByDate) AddLogFileEntry(_LogFile, "Current settings for switching by date " + _CurrentSeasonFlightDate.ToShortDateString() + " have been restored");
@@ -1251,7 +1251,7 @@ namespace MelleNia
                     AddLogFileEntry(_LogFile, "Unable to apply current season settings (setting values missing) - default of 'no season' will be set");
                     AddLogFileEntry(_LogFile, "Application start-up folder will be used when scanning for scenery: " + _RootVELVETIASceneryScanFolder);
                 }
-                else if (switchingDelaySettingDetected == true)
+                else if (invalidSwitchingDelayDetected == true)
                 {
                     AddLogFileEntry(_LogFile, "Switching delay value is invalid - default value of 6 seconds will be set");
                 }
@@ -1280,7 +1280,7 @@ namespace MelleNia
                     _SwitchingDelayMilliSecs = 6000;
                     _SuppressConsolidatedSceneryWarning = false;
                 }
-                else if (switchingDelaySettingDetected == true)
+                else if (invalidSwitchingDelayDetected == true)
                 {
                     // Set the switching delay value to the default of 6 seconds...
                     _SwitchingDelayMilliSecs = 6000;
