@@ -1391,24 +1391,24 @@ namespace MelleNia
 
        private eBGLSwitchedStates BGLSwitchedState(string BGLFilepath)
        {
-           eBGLSwitchedStates BGLSwitchedState = eBGLSwitchedStates.Undefined;
+           eBGLSwitchedStates switchedState = eBGLSwitchedStates.Undefined;
            // The state is read from the three characters after the last dot, so "x.bgl" is Active,
            // "x.off" is Inactive and anything else is Undefined. The "???" templates also return
            // extensions shorter than three characters, such as "x.bg"; these are Undefined too.
            if (BGLFilepath.Substring(BGLFilepath.LastIndexOf(".") + 1).StartsWith("bgl", StringComparison.InvariantCultureIgnoreCase))
            {
-               BGLSwitchedState = eBGLSwitchedStates.Active;
+               switchedState = eBGLSwitchedStates.Active;
            }
            else if (BGLFilepath.Substring(BGLFilepath.LastIndexOf(".") + 1).StartsWith("off", StringComparison.InvariantCultureIgnoreCase))
            {
-               BGLSwitchedState = eBGLSwitchedStates.Inactive;
+               switchedState = eBGLSwitchedStates.Inactive;
            }
            else
            {
-               BGLSwitchedState = eBGLSwitchedStates.Undefined;
+               switchedState = eBGLSwitchedStates.Undefined;
            }
            
-           return BGLSwitchedState;
+           return switchedState;
        }
 
        private string ToBGLFile(string fromBGLFile, eBGLSwitchedStates toSwitchState)
